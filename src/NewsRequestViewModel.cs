@@ -22,10 +22,10 @@ public class NewsRequestViewModel
 	public bool ReverseOrder { get; set; }
 	public int TotalItems { get; set; }
 	/// <summary>
-	/// Integer division plus one, so 20 items at 10 per page give 3 pages. PerPage defaults to 1
+	/// Rounded up, so 20 items at 10 per page give 2 pages and 25 give 3. PerPage defaults to 1
 	/// and must not be 0.
 	/// </summary>
-	public int TotalPages => TotalItems / PerPage + 1;
+	public int TotalPages => (TotalItems + PerPage - 1) / PerPage;
 	public int PerPage { get; set; } = 1;
 	public List<int> PageNumbers
 	{
@@ -36,22 +36,22 @@ public class NewsRequestViewModel
 			// uses page 0.
 			if (PageNo <= 3)
 			{
-				// Near the start, lists up to five pages from 1, stopping once the index exceeds
-				// TotalPages.
+				// Near the start, lists up to five pages from 1, stopping at TotalPages.
 				for (int i = 0; i < 5; i++)
 				{
-					if (i > TotalPages)
+					if (i >= TotalPages)
 						break;
 					results.Add(i + 1);
 				}
 			}
 			else if (PageNo >= TotalPages - 3)
 			{
-				// Near the end, lists five numbers ending at TotalPages + 1; with 10 pages they
-				// are 7 to 11.
+				// Near the end, lists up to five pages ending at TotalPages; with 10 pages they
+				// are 6 to 10.
 				for (int i = 4; i >= 0; i--)
 				{
-					results.Add(TotalPages - i + 1);
+					if (TotalPages - i >= 1)
+						results.Add(TotalPages - i);
 				}
 			}
 			else
