@@ -33,7 +33,7 @@ public class NewsRequestViewModel
 		{
 			var results = new List<int> { };
 			// A null PageNo fails both comparisons and falls to the centred branch, which then
-			// uses page 0.
+			// uses page 0 and so lists at most pages 1 and 2.
 			if (PageNo <= 3)
 			{
 				// Near the start, lists up to five pages from 1, stopping at TotalPages.
@@ -59,7 +59,8 @@ public class NewsRequestViewModel
 				// Otherwise centres five pages on PageNo, e.g. 6 gives 4 to 8.
 				for (int i = -2; i <= 2; i++)
 				{
-					results.Add(PageNo.GetValueOrDefault() + i);
+					if (PageNo.GetValueOrDefault() + i >= 1 && PageNo.GetValueOrDefault() + i <= TotalPages)
+						results.Add(PageNo.GetValueOrDefault() + i);
 				}
 			}
 			return results;

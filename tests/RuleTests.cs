@@ -35,7 +35,9 @@ public class RuleTests
     [InlineData(100, 10, 5, 10, "3,4,5,6,7")]
     [InlineData(100, 10, 9, 10, "6,7,8,9,10")]
     [InlineData(4, 1, 4, 4, "1,2,3,4")]
-    public void Pager(int totalItems, int perPage, int pageNo, int totalPages, string pages)
+    [InlineData(100, 10, null, 10, "1,2")]
+    [InlineData(1, 10, null, 1, "1")]
+    public void Pager(int totalItems, int perPage, int? pageNo, int totalPages, string pages)
     {
         var request = new NewsRequestViewModel { TotalItems = totalItems, PerPage = perPage, PageNo = pageNo };
         Assert.Equal(totalPages, request.TotalPages);
