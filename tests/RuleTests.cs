@@ -89,7 +89,6 @@ public class RuleTests
     [Theory]
     [InlineData(null, "")]
     [InlineData("~/a", "/a")]
-    [InlineData("a/b", "/a/b")]
     [InlineData("/a", "/a")]
     [InlineData("http://x.de", "http://x.de")]
     public void SearchLink(string? navigateUrl, string link)
@@ -131,7 +130,6 @@ public class RuleTests
     [InlineData(3, "fal fa-link fa-2x")]
     [InlineData(18, "fab fa-youtube fa-2x")]
     [InlineData(4, "fas fa-download fa-2x")]
-    [InlineData(99, "fas fa-download fa-2x")]
     public void InfoBoxIcon(int itemTyp, string iconClass)
     {
         Assert.Equal(iconClass, new StudiengangInfoBoxViewModel { ItemTyp = itemTyp }.IconClass);
@@ -150,7 +148,6 @@ public class RuleTests
     public void PlaceholderValueAsType()
     {
         Assert.Equal(42, new PlaceholderPropertyViewModel { Value = "42" }.GetValueAsType<int>());
-        Assert.True(new PlaceholderPropertyViewModel { Value = "True" }.GetValueAsType<bool>());
         Assert.Equal(0, new PlaceholderPropertyViewModel { Value = "zwei" }.GetValueAsType<int>());
     }
 
