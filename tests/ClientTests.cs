@@ -42,7 +42,7 @@ public class ClientTests
     {
         await Check(h => Cms(h).GetNews(1, 5, true), "GET /api/v2/getNews/1/5/True", """{"id":5}""", n => n.Id, 5, 0);
         await CheckList(h => Cms(h).GetNews(1), "GET /api/v2/getNews/1", """{"id":2}""", n => n.Id, 2);
-        await CheckList(h => Cms(h).GetFilteredNews(1, "tag", 2, 10), "GET /api/v2/getFilteredNews/1/tag/2/10", """{"id":2}""", n => n.id, 2);
+        await CheckList(h => Cms(h).GetFilteredNews(1, "Bachelor/Master?", 2, 10), "GET /api/v2/getFilteredNews/1/Bachelor%2FMaster%3F/2/10", """{"id":2}""", n => n.id, 2);
         var recorder = await Check(h => Cms(h).GetFilteredNews(new NewsRequestViewModel { SqlBereich = 1, PerPage = 10 }), "POST /api/v2/getFilteredNews",
             """{"totalItems":3,"newslist":[{"id":1}]}""", r => r.TotalItems, 3, 0);
         Assert.Contains("\"sqlBereich\":1", recorder.Requests[0].Body);
@@ -140,7 +140,7 @@ public class ClientTests
     [Fact]
     public async Task AdminUser()
     {
-        await Check(h => new CMSBackEndClient(h).GetCMSUser("admin@example.org"), "GET /api/CMSBackEnd/getUser/admin@example.org", """{"userId":1,"name":"Admin"}""", u => u?.Name, "Admin", null);
+        await Check(h => new CMSBackEndClient(h).GetCMSUser("admin@example.org"), "GET /api/CMSBackEnd/getUser/admin%40example.org", """{"userId":1,"name":"Admin"}""", u => u?.Name, "Admin", null);
         await CheckList(h => new CMSBackEndClient(h).GetUserBereichPlattformen(23, 1), "GET /api/CMSBackEnd/getUserBereichPlattformen/23/1", """{"plattformId":2}""", b => b.PlattformId, 2);
     }
 

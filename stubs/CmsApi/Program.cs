@@ -84,8 +84,9 @@ v2.MapGet("/getNews/{**path}", (string path) =>
 v2.MapGet("/getFilteredNews/{**path}", (string path) =>
 {
     // Area, search word (an empty one leaves an empty segment), page number and page size.
+    // The server leaves an escaped '/' in a segment as "%2F".
     var p = path.Split('/');
-    var request = new NewsRequestViewModel { SqlBereich = int.Parse(p[0]), Suchwort = p[1], PageNo = int.Parse(p[2]), PerPage = int.Parse(p[3]) };
+    var request = new NewsRequestViewModel { SqlBereich = int.Parse(p[0]), Suchwort = p[1].Replace("%2F", "/", StringComparison.OrdinalIgnoreCase), PageNo = int.Parse(p[2]), PerPage = int.Parse(p[3]) };
     return Send(Filtered(request).Newslist.ConvertAll(Dto));
 });
 v2.MapPost("/getFilteredNews", (NewsRequestViewModel request) => Send(Filtered(request)));
@@ -172,7 +173,7 @@ newsletter.MapPost("/GetNewsletterAbo", (NewsletterAboViewModel abo) => Send(Abo
 
 // Admin back end
 var backEnd = app.MapGroup("/api/CMSBackEnd");
-backEnd.MapGet("/getUser/{email}", (string email) => Send(data.Users.Find(u => string.Equals(u.Email, email, StringComparison.OrdinalIgnoreCase))));
+backEnd.MapGet("/getUser/{email}", (string email) => Send(data.Users.Find(u => string.Equals(u.Email, email.Replace("%2F", "/", StringComparison.OrdinalIgnoreCase), StringComparison.OrdinalIgnoreCase))));
 backEnd.MapGet("/getUserBereichPlattformen/{bereichId}/{userId}", (int bereichId, int userId) =>
     Send(data.Users.Find(u => u.UserId == userId)?.UserBereichPlattformen.Where(b => b.BereichsId == bereichId).ToList()));
 var referenzen = app.MapGroup("/api/Referenzen");

@@ -21,9 +21,8 @@ namespace CMS.Data.HttpClients
         {
             try
             {
-                // The email goes into the path unescaped, so reserved URL characters change the
-                // request.
-                var response = await _httpClient.GetAsync($"/api/CMSBackEnd/getUser/{email}");
+                // The email is escaped as one path segment.
+                var response = await _httpClient.GetAsync($"/api/CMSBackEnd/getUser/{Uri.EscapeDataString(email)}");
                 if (response.IsSuccessStatusCode)
                 {
                     CmsUserViewModel cmsUser = await response.Content.ReadFromJsonAsync<CmsUserViewModel>();

@@ -241,9 +241,9 @@ namespace CMS.Data.HttpClients
         public async Task<(HttpResponseMessage, List<NewsDTOViewModel>)> GetFilteredNews(int sqlBereich, string searchWord, int pageNo, int perPage)
         {
 
-            // All four values are inserted into the path verbatim. For example, ("x", 2, 10) with
-            // area 1 becomes "/getFilteredNews/1/x/2/10".
-            var response = await _httpClient.GetAsync($"/api/v2/getFilteredNews/{sqlBereich}/{searchWord}/{pageNo}/{perPage}");
+            // The search word is escaped as one path segment. For example, ("x/y", 2, 10) with
+            // area 1 becomes "/getFilteredNews/1/x%2Fy/2/10".
+            var response = await _httpClient.GetAsync($"/api/v2/getFilteredNews/{sqlBereich}/{Uri.EscapeDataString(searchWord ?? "")}/{pageNo}/{perPage}");
             if (response.IsSuccessStatusCode)
             {
                 List<NewsDTOViewModel>? news = await response.Content.ReadFromJsonAsync<List<NewsDTOViewModel>>() ?? new List<NewsDTOViewModel>();
