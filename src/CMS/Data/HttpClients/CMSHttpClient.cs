@@ -84,8 +84,8 @@ namespace CMS.Data.HttpClients
             var response = await _httpClient.GetAsync("/api/v2/getReferenzen/" + (contentId));
             if (response.IsSuccessStatusCode)
             {
-                List<ReferenzViewModel>? partner = await response.Content.ReadFromJsonAsync<List<ReferenzViewModel>>() ?? new List<ReferenzViewModel>();
-                return (response, partner);
+                List<ReferenzViewModel>? referenzen = await response.Content.ReadFromJsonAsync<List<ReferenzViewModel>>() ?? new List<ReferenzViewModel>();
+                return (response, referenzen);
             }
             else { return (response, new List<ReferenzViewModel>()); }
         }
@@ -94,11 +94,11 @@ namespace CMS.Data.HttpClients
         {
             // The bool is formatted with bool.ToString, so the path looks like
             // "/GetReferenzenByFilter/42/True". The filter itself travels as the JSON body.
-            var response = await _httpClient.PostAsJsonAsync($"/api/v2/GetReferenzenByFilter/{contentId.ToString()}/{subPages}", request);
+            var response = await _httpClient.PostAsJsonAsync($"/api/v2/GetReferenzenByFilter/{contentId}/{subPages}", request);
             if (response.IsSuccessStatusCode)
             {
-                List<ReferenzViewModel>? partner = await response.Content.ReadFromJsonAsync<List<ReferenzViewModel>>() ?? new List<ReferenzViewModel>();
-                return (response, partner);
+                List<ReferenzViewModel>? referenzen = await response.Content.ReadFromJsonAsync<List<ReferenzViewModel>>() ?? new List<ReferenzViewModel>();
+                return (response, referenzen);
             }
             else { return (response, new List<ReferenzViewModel>()); }
         }
@@ -136,8 +136,8 @@ namespace CMS.Data.HttpClients
             var response = await _httpClient.GetAsync($"/api/v2/getPlaceholder/{contentId}/{placeholdername}");
             if (response.IsSuccessStatusCode)
             {
-                List<PlaceholderViewModel>? partner = await response.Content.ReadFromJsonAsync<List<PlaceholderViewModel>>();
-                return (response, partner);
+                List<PlaceholderViewModel>? placeholders = await response.Content.ReadFromJsonAsync<List<PlaceholderViewModel>>();
+                return (response, placeholders);
             }
             return (response, null);
         }
@@ -716,8 +716,8 @@ namespace CMS.Data.HttpClients
         {
             // Only EMail is set in the posted model. Every other property keeps its default and is
             // serialized that way.
-            NewsletterAboViewModel? nlP = new() { EMail = Email };
-            var response = await _httpClient.PostAsJsonAsync($"/api/newsletter/GetNewsletterAbo", nlP);
+            NewsletterAboViewModel? abo = new() { EMail = Email };
+            var response = await _httpClient.PostAsJsonAsync($"/api/newsletter/GetNewsletterAbo", abo);
             if (response.IsSuccessStatusCode)
             {
                 return (response, await response.Content.ReadFromJsonAsync<NewsletterAboViewModel>() ?? new NewsletterAboViewModel());
@@ -798,8 +798,8 @@ namespace CMS.Data.HttpClients
                 }
                 // The flag was already filtered at the top, so this picks the first remaining
                 // special in server order.
-                var special2 = specials.Where(s => s.Sondermeldung == true).FirstOrDefault();
-                return (response, special2);
+                var sondermeldung = specials.Where(s => s.Sondermeldung == true).FirstOrDefault();
+                return (response, sondermeldung);
 
             }
             else { return (response, new NewsViewModel()); }
